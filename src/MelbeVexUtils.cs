@@ -269,7 +269,7 @@ public static class MelbeVexUtils
     }
 
     /// <summary>
-    /// Crossings within about one unit of any of the four endpoints, as judged by SameVector3s, are
+    /// Crossings within about 0.1 unit of any of the four endpoints, as judged by SameVector3s, are
     /// ignored, so diagonals that only meet at shared vertices do not count.
     /// </summary>
     private static bool IntersectsList(Vector3 p0, Vector3 p1, List<MelbeVexEdge> edges)
@@ -367,12 +367,10 @@ public static class MelbeVexUtils
     /// <param name="polyline">Polyline.</param>
     public static Bounds Create2DBoundsFromPolyLine(List<Vector3> polyline)
     {
-        // The ±999 starting values only give correct extremes for points within that range of the
-        // origin.
-        Vector3 westMost = new Vector3(999.0f, 0, 999.0f);
-        Vector3 eastMost = new Vector3(-999.0f, 0, -999.0f);
-        Vector3 northMost = new Vector3(999.0f, 0, 999.0f);
-        Vector3 southMost = new Vector3(-999.0f, 0, -999.0f);
+        Vector3 westMost = new Vector3(Mathf.Infinity, 0, Mathf.Infinity);
+        Vector3 eastMost = new Vector3(-Mathf.Infinity, 0, -Mathf.Infinity);
+        Vector3 northMost = new Vector3(Mathf.Infinity, 0, Mathf.Infinity);
+        Vector3 southMost = new Vector3(-Mathf.Infinity, 0, -Mathf.Infinity);
 
         //Create some tempvars to check our outer bounds for polyline 
         for (int i = 0; i < polyline.Count; i++)
@@ -547,7 +545,7 @@ public static class MelbeVexUtils
             t = tCalc / pointsToCreate;
             // de Casteljau: each FindP pass blends neighbours at t and drops one point, and the
             // last remaining point is the curve point at t.
-            tPoints = FindP(origPoints, t);
+            tPoints = origPoints.ToList();
             if (tPoints.Count > 1)
             {
                 for (int i = 0; i < step; i++)
@@ -579,7 +577,7 @@ public static class MelbeVexUtils
         for (int tCalc = 0; tCalc <= pointsToCreate; tCalc++)
         {
             t = tCalc / pointsToCreate;
-            tPoints = FindP(origPoints, t);
+            tPoints = origPoints.ToList();
             if (tPoints.Count > 1)
             {
                 for (int i = 0; i < step; i++)
@@ -612,7 +610,7 @@ public static class MelbeVexUtils
         for (int tCalc = 0; tCalc <= pointsToCreate; tCalc++)
         {
             t = tCalc / pointsToCreate;
-            tPoints = FindP(origPoints, t);
+            tPoints = origPoints.ToList();
             if (tPoints.Count > 1)
             {
                 for (int i = 0; i < step; i++)
@@ -925,10 +923,10 @@ public static class MelbeVexUtils
         List<Vector3> circle = PlotCircle(ourPos, radius, segments);
         //Since it will be flat on z, we are looking for x and y intersections on the wall.
         List<Vector3> foundIntersections = new List<Vector3>();
-        for (int i = 0; i < circle.Count - 1; i++)
+        for (int i = 0; i < circle.Count; i++)
         {
             Vector3 t0 = circle[i];
-            Vector3 t1 = circle[i + 1];
+            Vector3 t1 = circle[(i + 1) % circle.Count];
 
             //Found circle intersection
             if (LineIntersection(t0, t1, p0, p1, ref intersection))
@@ -1374,7 +1372,7 @@ public static class MelbeVexUtils
     /// <param name="b">The end of the line</param>
     public static float PointLineDistance(Vector3 p, Vector3 a, Vector3 b)
     {
-        Vector3 n = b;
+        Vector3 n = b - a;
         n.Normalize();
 
         // vector from a to p
@@ -1528,9 +1526,9 @@ public static class MelbeVexUtils
     {
         float radius = 0.0f;
         Vector3 center = FindCircumCircle(p0, p1, p2, ref radius);
-        // A zero centre is read as failure, so a true circumcentre at the origin is also treated
-        // as one, and the answer is true.
-        if (center == Vector3.zero)
+        // FindCircumCircle returns a zero centre and leaves radius at 0 when the points have no
+        // circle, and the answer is then true. A true circumcentre at the origin has a radius.
+        if (center == Vector3.zero && radius == 0.0f)
         {
             Debug.Log("Same As Zero: " + center);
             return true;
@@ -1563,9 +1561,9 @@ public static class MelbeVexUtils
             return false;
         }
 
-        // With an angle of Mathf.Epsilon degrees the cosine is 1 in float, so after the lengths
-        // match, the unit vectors must be parallel to full float precision.
-        float cosAngleError = Mathf.Cos(Mathf.Epsilon * Mathf.Deg2Rad);
+        // After the lengths match, the directions may differ by up to 0.1 degrees, which leaves
+        // room for the float error of normalizing and of the dot product.
+        float cosAngleError = Mathf.Cos(0.1f * Mathf.Deg2Rad);
         float dot = Vector3.Dot(a.normalized, b.normalized);
         if (dot >= cosAngleError)
         {
@@ -1814,13 +1812,13 @@ public static class MelbeVexUtils
         float v2zRounded = Mathf.Round(v2.z * 10.0f) / 10.0f;
 
         float dist = Mathf.Abs(v1xRounded - v2xRounded);
-        if (dist <= 1.0f)
+        if (dist <= 0.1f)
         {
             dist = Mathf.Abs(v1yRounded - v2yRounded);
-            if (dist <= 1.0f)
+            if (dist <= 0.1f)
             {
                 dist = Mathf.Abs(v1zRounded - v2zRounded);
-                if (dist <= 1.0f)
+                if (dist <= 0.1f)
                 {
                     return true;
                 }
@@ -1929,12 +1927,10 @@ public static class MelbeVexUtils
             curNode.predNode = predNode;
             curNode.succNode = succNode;
             curNode.edgeDir = (curNode.succNode.position - curNode.position).normalized;
-            // eB is built as (succ, cur), not (cur, succ). Later code that reads eB.pos1 and
-            // eB.pos2 depends on this order.
             curNode.eA = new MelbeVexEdge(predNode, curNode);
-            // eA connects the predecessor to this node and eB the successor to this node. Events
-            // copy these edges so later bisectors keep using the original edge lines.
-            curNode.eB = new MelbeVexEdge(succNode, curNode);
+            // eA runs from the predecessor to this node and eB from this node to the successor.
+            // Events copy these edges so later bisectors keep using the original edge lines.
+            curNode.eB = new MelbeVexEdge(curNode, succNode);
 
             Vector3 bisector = AngleBisector(predNode.position, curNode.position, succNode.position);
             //flatten our bisector so we don't have flying roofs.
@@ -2002,7 +1998,7 @@ public static class MelbeVexUtils
             curNode.succNode = succNode;
             curNode.edgeDir = (curNode.succNode.position - curNode.position).normalized;
             curNode.eA = new MelbeVexEdge(predNode, curNode);
-            curNode.eB = new MelbeVexEdge(succNode, curNode);
+            curNode.eB = new MelbeVexEdge(curNode, succNode);
 
             Vector3 bisector = AngleBisector(predNode.position, curNode.position, succNode.position);
             //flatten our bisector so we don't have flying roofs.
@@ -2080,7 +2076,7 @@ public static class MelbeVexUtils
             curNode.edgeDir = (curNode.succNode.position - curNode.position).normalized;
             curNode.origNode = origLav[i];
             curNode.eA = new MelbeVexEdge(predNode, curNode);
-            curNode.eB = new MelbeVexEdge(succNode, curNode);
+            curNode.eB = new MelbeVexEdge(curNode, succNode);
 
             Vector3 bisector = AngleBisector(predNode.position, curNode.position, succNode.position);
             //flatten our bisector so we don't have flying roofs.
@@ -2110,9 +2106,9 @@ public static class MelbeVexUtils
     /// <summary>
     /// Straight-skeleton inset. Rings are taken from the front of a queue, and each pass recomputes
     /// that ring's events and acts only on the nearest one. When even the nearest event lies
-    /// farther than inset, the ring is final and is moved by the remaining distance at the end. A
-    /// ring that yields no events at all is dropped, neither saved nor requeued. eventCount is
-    /// reset so event names start again from 0 on each call.
+    /// farther than inset, or when the ring yields no events at all, the ring is final and is moved
+    /// by the remaining distance at the end. eventCount is reset so event names start again from 0
+    /// on each call.
     /// </summary>
     public static List<List<MelbeVexNode>> InsetPolygon(List<MelbeVexVector3> origPoly, float inset)
     {
@@ -2175,6 +2171,7 @@ public static class MelbeVexUtils
                         nxtEvent.succNode = succNode.succNode;
                         nxtEvent.eA = predNode.eA;
                         nxtEvent.eB = succNode.eB;
+                        nxtEvent.edgeDir = (nxtEvent.eB.pos2 - nxtEvent.eB.pos1).normalized;
                         nxtEvent.predNode.succNode = nxtEvent;
                         nxtEvent.succNode.predNode = nxtEvent;
                         nxtEvent.bisector = AngleBisector(nxtEvent.eA.pos1, nxtEvent.eA.pos2, nxtEvent.eB.pos1, nxtEvent.eB.pos2);
@@ -2206,6 +2203,10 @@ public static class MelbeVexUtils
                         pendingLav.Add(splitLav[1]);
                     }
                 }
+            }
+            else
+            {
+                computedPlanes.Add(curLav);
             }
         }
 
@@ -2273,6 +2274,7 @@ public static class MelbeVexUtils
                         nxtEvent.succNode = succNode.succNode;
                         nxtEvent.eA = predNode.eA;
                         nxtEvent.eB = succNode.eB;
+                        nxtEvent.edgeDir = (nxtEvent.eB.pos2 - nxtEvent.eB.pos1).normalized;
                         nxtEvent.predNode.succNode = nxtEvent;
                         nxtEvent.succNode.predNode = nxtEvent;
                         nxtEvent.bisector = AngleBisector(nxtEvent.eA.pos1, nxtEvent.eA.pos2, nxtEvent.eB.pos1, nxtEvent.eB.pos2);
@@ -2301,6 +2303,10 @@ public static class MelbeVexUtils
                         pendingLav.Add(splitLav[1]);
                     }
                 }
+            }
+            else
+            {
+                computedPlanes.Add(curLav);
             }
         }
 
@@ -2366,6 +2372,7 @@ public static class MelbeVexUtils
                         nxtEvent.succNode = succNode.succNode;
                         nxtEvent.eA = predNode.eA;
                         nxtEvent.eB = succNode.eB;
+                        nxtEvent.edgeDir = (nxtEvent.eB.pos2 - nxtEvent.eB.pos1).normalized;
                         nxtEvent.predNode.succNode = nxtEvent;
                         nxtEvent.succNode.predNode = nxtEvent;
                         nxtEvent.bisector = AngleBisector(nxtEvent.eA.pos1, nxtEvent.eA.pos2, nxtEvent.eB.pos1, nxtEvent.eB.pos2);
@@ -2394,6 +2401,10 @@ public static class MelbeVexUtils
                         pendingLav.Add(splitLav[1]);
                     }
                 }
+            }
+            else
+            {
+                computedPlanes.Add(curLav);
             }
         }
 
@@ -2467,6 +2478,7 @@ public static class MelbeVexUtils
                     newNode.succNode = newLav[0];
                     newNode.eA = newNode.predNode.eB;
                     newNode.eB = newNode.succNode.eA;
+                    newNode.edgeDir = (newNode.eB.pos2 - newNode.eB.pos1).normalized;
                     newNode.predNode.succNode = newNode;
                     newNode.succNode.predNode = newNode;
                     newNode.bisector = AngleBisector(newNode.eA.pos1, newNode.eA.pos2, newNode.eB.pos1, newNode.eB.pos2);
@@ -2495,6 +2507,7 @@ public static class MelbeVexUtils
                     splitNode.succNode = newLav[0];
                     splitNode.eA = splitNode.predNode.eB;
                     splitNode.eB = splitNode.succNode.eA;
+                    splitNode.edgeDir = (splitNode.eB.pos2 - splitNode.eB.pos1).normalized;
                     splitNode.predNode.succNode = splitNode;
                     splitNode.succNode.predNode = splitNode;
                     splitNode.bisector = AngleBisector(splitNode.eA.pos1, splitNode.eA.pos2, splitNode.eB.pos1, splitNode.eB.pos2);

@@ -1,24 +1,11 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Shapes;
 
 public class InsetPolygonTests
 {
-    private static List<Vector3> Square(float size)
-    {
-        return new List<Vector3> { new Vector3(0, 0, 0), new Vector3(size, 0, 0), new Vector3(size, 0, size), new Vector3(0, 0, size) };
-    }
-
-    internal static void AssertRing(List<MelbeVexNode> ring, params float[] xz)
-    {
-        Assert.Equal(xz.Length / 2, ring.Count);
-        for (int i = 0; i < ring.Count; i++)
-        {
-            Assert.Equal(xz[i * 2], ring[i].position.x, 0.05f);
-            Assert.Equal(xz[i * 2 + 1], ring[i].position.z, 0.05f);
-        }
-    }
-
     [Fact]
     public void SquareInsetByOneGivesOneSmallerSquare()
     {
@@ -26,5 +13,51 @@ public class InsetPolygonTests
 
         Assert.Single(rings);
         AssertRing(rings[0], 1, 1, 9, 1, 9, 9, 1, 9);
+    }
+
+    [Fact]
+    public void EdgeEventsKeepTheBisectorsOfTheOriginalEdges()
+    {
+        List<Vector3> cutSquare = new List<Vector3> { V(1, 0), V(19, 0), V(20, 1), V(20, 19), V(19, 20), V(1, 20), V(0, 19), V(0, 1) };
+
+        List<List<MelbeVexNode>> rings = MelbeVexUtils.InsetPolygon(cutSquare, 3f);
+
+        Assert.Single(rings);
+        AssertRing(rings[0], 17, 3, 17, 17, 3, 17, 3, 3);
+    }
+
+    [Fact]
+    public void SplitRingsGoOnAlongTheirEdges()
+    {
+        List<List<MelbeVexNode>> rings = MelbeVexUtils.InsetPolygon(UOutline(1), 4f);
+
+        Assert.Equal(2, rings.Count);
+        AssertRing(rings[0], 26, 4, 26, 16, 24, 16, 24, 4);
+        AssertRing(rings[1], 6, 16, 4, 16, 4, 4, 6, 4);
+    }
+
+    [Fact]
+    public void RingWithNoEventInSightIsFinished()
+    {
+        List<List<MelbeVexNode>> rings = MelbeVexUtils.InsetPolygon(Square(3000), 10f);
+
+        Assert.Single(rings);
+        AssertRing(rings[0], 10, 10, 2990, 10, 2990, 2990, 10, 2990);
+    }
+
+    [Fact]
+    public void ReflexOutlineGivesTheSameRingFromEveryStart()
+    {
+        float[] expected = { 2, 2, 18, 2, 18, 8, 8, 8, 8, 18, 2, 18 };
+        List<Vector3> outline = LOutline();
+        for (int start = 0; start < outline.Count; start++)
+        {
+            List<Vector3> turned = outline.Skip(start).Concat(outline.Take(start)).ToList();
+
+            List<List<MelbeVexNode>> rings = MelbeVexUtils.InsetPolygon(turned, 2f);
+
+            Assert.Single(rings);
+            AssertRing(rings[0], expected.Skip(start * 2).Concat(expected.Take(start * 2)).ToArray());
+        }
     }
 }
