@@ -6,6 +6,15 @@ using static Shapes;
 public class ComparisonTests
 {
     [Fact]
+    public void FloatsAreEqualOnlyWhenTheyMatch()
+    {
+        Assert.True(MelbeVexUtils.NearlyEqual(2.5f, 2.5f));
+        Assert.False(MelbeVexUtils.NearlyEqual(1f, 1.0001f));
+        Assert.True(MelbeVexUtils.isEqual(0.5f, 0.5f));
+        Assert.False(MelbeVexUtils.isEqual(0.5f, 0.6f));
+    }
+
+    [Fact]
     public void CompareVectorsFindsAVectorEqualToItselfButNotTurned()
     {
         Random random = new Random(7);
@@ -17,6 +26,7 @@ public class ComparisonTests
         }
         float oneDegree = Mathf.Deg2Rad;
         Assert.False(MelbeVexUtils.CompareVectors(V(10, 0), V(10 * Mathf.Cos(oneDegree), 10 * Mathf.Sin(oneDegree))));
+        Assert.False(MelbeVexUtils.CompareVectors(V(10, 0), V(20, 0)));
     }
 
     [Fact]

@@ -60,4 +60,61 @@ public class InsetPolygonTests
             AssertRing(rings[0], expected.Skip(start * 2).Concat(expected.Take(start * 2)).ToArray());
         }
     }
+
+    [Fact]
+    public void OutlinePointsCarryTheirCornerFlagOntoTheRing()
+    {
+        List<MelbeVexVector3> outline = Square(10).ConvertAll(p => new MelbeVexVector3 { pos = p });
+        outline[2].isCorner = true;
+
+        List<List<MelbeVexNode>> rings = MelbeVexUtils.InsetPolygon(outline, 1f);
+
+        Assert.Single(rings);
+        AssertRing(rings[0], 1, 1, 9, 1, 9, 9, 1, 9);
+        Assert.Equal(new[] { false, false, true, false }, rings[0].Select(n => n.isCorner));
+    }
+
+    [Fact]
+    public void RingOfNodesIsInsetAsCopiesLeavingTheNodesInPlace()
+    {
+        List<MelbeVexNode> nodes = MelbeVexUtils.CreateLav(Square(10));
+
+        List<List<MelbeVexNode>> rings = MelbeVexUtils.InsetPolygon(nodes, 1f);
+
+        Assert.Single(rings);
+        AssertRing(rings[0], 1, 1, 9, 1, 9, 9, 1, 9);
+        Assert.Equal(nodes, rings[0].Select(n => n.origNode));
+        AssertRing(nodes, 0, 0, 10, 0, 10, 10, 0, 10);
+    }
+
+    [Fact]
+    public void LavLinksEachNodeToItsNeighboursAndMarksReflexVertices()
+    {
+        List<MelbeVexNode> lav = MelbeVexUtils.CreateLav(LOutline());
+
+        for (int i = 0; i < lav.Count; i++)
+        {
+            Assert.Same(lav[(i + lav.Count - 1) % lav.Count], lav[i].predNode);
+            Assert.Same(lav[(i + 1) % lav.Count], lav[i].succNode);
+        }
+        Assert.Equal(new[] { false, false, false, true, false, false }, lav.Select(n => n.reflex));
+        AssertNear(V(-Mathf.Sqrt(0.5f), -Mathf.Sqrt(0.5f)), lav[3].bisector);
+    }
+
+    [Fact]
+    public void UpdateVertexPosMovesNodesAlongTheirBisectors()
+    {
+        List<MelbeVexNode> lav = MelbeVexUtils.CreateLav(Square(10));
+        lav[1].distToP = 1;
+
+        MelbeVexUtils.UpdateVertexPos(lav, 2);
+
+        AssertRing(lav, 2, 2, 9, 1, 8, 8, 2, 8);
+    }
+
+    [Fact]
+    public void RingVanishesWhenTheInsetIsLargerThanTheOutline()
+    {
+        Assert.Empty(MelbeVexUtils.InsetPolygon(Square(10), 6f));
+    }
 }

@@ -45,6 +45,13 @@ internal static class Shapes
         return area;
     }
 
+    public static void AssertNear(Vector3 expected, Vector3 actual)
+    {
+        Assert.Equal(expected.x, actual.x, 0.001f);
+        Assert.Equal(expected.y, actual.y, 0.001f);
+        Assert.Equal(expected.z, actual.z, 0.001f);
+    }
+
     public static void AssertPoint(float x, float z, Vector3 point)
     {
         Assert.Equal(x, point.x, 0.05f);

@@ -5,6 +5,19 @@ using static Shapes;
 
 public class TriangulationTests
 {
+    [Theory]
+    [InlineData(false, 100f)]
+    [InlineData(true, 450f)]
+    public void OutlineIsCoveredByNMinusTwoTriangles(bool concave, float area)
+    {
+        List<Vector3> outline = concave ? UOutline(1) : Square(10);
+
+        List<int> triangles = MelbeVexUtils.TriangulatePolygon(outline);
+
+        Assert.Equal(3 * (outline.Count - 2), triangles.Count);
+        Assert.Equal(area, TriangleArea(outline, triangles), 0.01f);
+    }
+
     [Fact]
     public void SmallOutlineGetsNoCrossingDiagonals()
     {
