@@ -80,8 +80,8 @@ public static class MelbeVexUtils
     /// <returns>Bounds on Screen</returns>
     public static Bounds GetViewportBounds(Camera camera, Vector3 screenPosition1, Vector3 screenPosition2)
     {
-        var v1 = Camera.main.ScreenToViewportPoint(screenPosition1);
-        var v2 = Camera.main.ScreenToViewportPoint(screenPosition2);
+        var v1 = camera.ScreenToViewportPoint(screenPosition1);
+        var v2 = camera.ScreenToViewportPoint(screenPosition2);
         var min = Vector3.Min(v1, v2);
         var max = Vector3.Max(v1, v2);
         // The box spans the full depth from near to far clip, so selection tests only depend on x
@@ -537,9 +537,9 @@ public static class MelbeVexUtils
         //Find the total distance of all points, if its very big we want to increase our segments
         float totalDist = FindTotalDistOfPoints(origPoints);
         // segments is a spacing in world units, not a count. The sample count is the control
-        // polygon length divided by it. For example, a length of 50 with segments 5 gives 10, so
-        // 11 points at t = 0, 0.1, …, 1.
-        float pointsToCreate = Mathf.Round(totalDist / segments);
+        // polygon length divided by it, and at least 1. For example, a length of 50 with segments 5
+        // gives 10, so 11 points at t = 0, 0.1, …, 1.
+        float pointsToCreate = Mathf.Max(1.0f, Mathf.Round(totalDist / segments));
         for (int tCalc = 0; tCalc <= pointsToCreate; tCalc++)
         {
             t = tCalc / pointsToCreate;
@@ -573,7 +573,7 @@ public static class MelbeVexUtils
         Vector3 newBezVer = new Vector3(0f, 0f, 0f);
         //Find the total distance of all points, if its very big we want to increase our segments
         float totalDist = FindTotalDistOfPoints(origPoints);
-        float pointsToCreate = Mathf.Round(totalDist / segments);
+        float pointsToCreate = Mathf.Max(1.0f, Mathf.Round(totalDist / segments));
         for (int tCalc = 0; tCalc <= pointsToCreate; tCalc++)
         {
             t = tCalc / pointsToCreate;
@@ -606,7 +606,7 @@ public static class MelbeVexUtils
         Vector3 newBezVer = new Vector3(0f, 0f, 0f);
         //Find the total distance of all points, if its very big we want to increase our segments
         float totalDist = FindTotalDistOfPoints(origPoints);
-        float pointsToCreate = Mathf.Round(totalDist / segments);
+        float pointsToCreate = Mathf.Max(1.0f, Mathf.Round(totalDist / segments));
         for (int tCalc = 0; tCalc <= pointsToCreate; tCalc++)
         {
             t = tCalc / pointsToCreate;
@@ -1396,10 +1396,10 @@ public static class MelbeVexUtils
     public static int PointToCircle(Vector3 p, Vector3 center, float radius)
     {
         int direction = 1;
-        float vx = Mathf.Round(Mathf.Pow((p.x - center.x), 2) * 10.0f / 10.0f);
-        float vz = Mathf.Round(Mathf.Pow((p.z - center.z), 2) * 10.0f / 10.0f);
-        float rz = Mathf.Round(Mathf.Pow(radius, 2) * 10.0f / 10.0f);
-        float total = Mathf.Round(((vx + vz) * 10.0f) / 10.0f);
+        float vx = Mathf.Round(Mathf.Pow((p.x - center.x), 2) * 10.0f) / 10.0f;
+        float vz = Mathf.Round(Mathf.Pow((p.z - center.z), 2) * 10.0f) / 10.0f;
+        float rz = Mathf.Round(Mathf.Pow(radius, 2) * 10.0f) / 10.0f;
+        float total = Mathf.Round((vx + vz) * 10.0f) / 10.0f;
 
         if (total < rz)
         {
@@ -1427,10 +1427,10 @@ public static class MelbeVexUtils
         float diff = Mathf.Abs(a - b);
         if (a == b)
             return true;
-        // If a or b are zero or both are extremely close to it
+        // If a or b are zero or both are extremely close to it (below the smallest normal float)
         // relative error is less meaningful here
-        if (a == 0 || b == 0 || diff < Single.MinValue)
-            return diff < Mathf.Epsilon * Single.MinValue;
+        if (a == 0 || b == 0 || diff < 1.17549435E-38f)
+            return diff < Mathf.Epsilon * 1.17549435E-38f;
         // Otherwise they are compared relatively:
         return (diff / (A + B)) < Mathf.Epsilon;
     }
@@ -1477,7 +1477,7 @@ public static class MelbeVexUtils
         bool isInside = false;
         float vx = Mathf.Pow(Mathf.Round((p.x - center.x) * 100.0f) / 100.0f, 2);
         float vz = Mathf.Pow(Mathf.Round((p.z - center.z) * 100.0f) / 100.0f, 2);
-        float rz = Mathf.Round(radius * radius);
+        float rz = Mathf.Pow(Mathf.Round(radius * 100.0f) / 100.0f, 2);
         if (vx + vz < rz)
         {
             isInside = true;
@@ -2621,9 +2621,9 @@ public static class MelbeVexUtils
                 //Test for any split events, starting at our begginning since our first split event could feasibly be one of the first edges.
                 for (int j = 0; j < poly.Count; j++)
                 {
-                    // Skips this node's own edge and the edge ending at it, whose split would just
-                    // be the neighbouring edge event.
-                    if (j == i || j == (i - 1) || j == (i + 1))
+                    // Skips this node's own edge, the edge ending at it and the edge after its
+                    // successor, whose split would just be the neighbouring edge event.
+                    if (j == i || j == (i + poly.Count - 1) % poly.Count || j == (i + 1) % poly.Count)
                     {
                         continue;
                     }

@@ -28,4 +28,15 @@ public class ViewportBoundsTests
         Shapes.AssertNear(new Vector3(0.5f, 0.25f, camera.nearClipPlane), bounds.min);
         Shapes.AssertNear(new Vector3(1, 1, camera.farClipPlane), bounds.max);
     }
+
+    [Fact]
+    public void BoundsComeFromTheGivenCamerasViewport()
+    {
+        Camera rightHalf = new Camera { pixelRect = new Rect(Screen.width / 2, 0, Screen.width / 2, Screen.height) };
+
+        Bounds bounds = MelbeVexUtils.GetViewportBounds(rightHalf, new Vector3(Screen.width / 2, 0, 5), new Vector3(Screen.width * 3 / 4, Screen.height / 2, 5));
+
+        Shapes.AssertNear(new Vector3(0, 0, rightHalf.nearClipPlane), bounds.min);
+        Shapes.AssertNear(new Vector3(0.5f, 0.5f, rightHalf.farClipPlane), bounds.max);
+    }
 }

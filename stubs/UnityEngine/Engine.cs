@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's runtime side, which is not rebuilt: only the members
 // MelbeVexUtils calls. Logging and drawing write to the console, and a fixed 1920 x 1080 screen
-// with one camera filling it stands in for the display.
+// with a main camera filling it stands in for the display.
 using System;
 using System.Globalization;
 
@@ -102,15 +102,16 @@ namespace UnityEngine
     {
         public float nearClipPlane = 0.3f;
         public float farClipPlane = 1000f;
+        public Rect pixelRect = new Rect(0, 0, Screen.width, Screen.height);
 
         public static Camera main { get; } = new Camera();
 
         /// <summary>
-        /// This camera fills the screen, so viewport x and y are the screen's divided by its size.
+        /// Viewport x and y run from 0 to 1 across this camera's pixelRect on the screen.
         /// </summary>
         public Vector3 ScreenToViewportPoint(Vector3 position)
         {
-            return new Vector3(position.x / Screen.width, position.y / Screen.height, position.z);
+            return new Vector3((position.x - pixelRect.xMin) / pixelRect.width, (position.y - pixelRect.yMin) / pixelRect.height, position.z);
         }
     }
 
