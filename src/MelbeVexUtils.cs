@@ -155,8 +155,7 @@ public static class MelbeVexUtils
                 succP = 0;
             }
 
-            nextP = succP;
-            nextP = FindNextInList(nextP, polyCount);
+            nextP = FindNextInList(succP, polyCount);
             testP = succP;
 
             Vector3 n0 = polygon[curP];
@@ -516,9 +515,7 @@ public static class MelbeVexUtils
         controlPoints.Add(knots[knots.Count - 1]);
 
         //Put our controlpoints through our CreateBezier to return the points for drawing our bspline
-        List<Vector3> points = new List<Vector3>();
-        points = CreateBezier(controlPoints, segmentLength);
-        return points;
+        return CreateBezier(controlPoints, segmentLength);
     }
 
     /// <summary>
@@ -1759,7 +1756,7 @@ public static class MelbeVexUtils
             tangents[i].y = t.y;
             tangents[i].z = t.z;
 
-            tangents[i].w = (Vector3.Dot(Vector3.Cross(n, t), tan2[i]) < 0.0d) ? -1.0f : 1.0f;
+            tangents[i].w = (Vector3.Dot(Vector3.Cross(n, t), tan2[i]) < 0.0f) ? -1.0f : 1.0f;
         }
         theMesh.tangents = tangents;
     }
@@ -2794,7 +2791,6 @@ public static class MelbeVexUtils
     /// </summary>
     public static List<List<Vector3>> PolygonOffset(List<Vector3> vectorList, float inset)
     {
-        double offsetDist = (double)inset;
         List<IntPoint> path = new List<IntPoint>();
         List<List<IntPoint>> solution = new List<List<IntPoint>>();
         for (int i = 0; i < vectorList.Count; i++)
@@ -2804,7 +2800,7 @@ public static class MelbeVexUtils
         //Jeez we really need to mess with these numbers.
         ClipperOffset offset = new ClipperOffset(2.0, 0.25);
         offset.AddPath(path, JoinType.jtRound, EndType.etClosedPolygon);
-        offset.Execute(ref solution, offsetDist);
+        offset.Execute(ref solution, inset);
         List<List<Vector3>> retVector3 = new List<List<Vector3>>(0);
         for (int i = 0; i < solution.Count; i++)
         {
@@ -2827,7 +2823,6 @@ public static class MelbeVexUtils
     public static List<List<Vector3>> PolygonOffset(List<MelbeVexNode> vectorList, float inset)
     {
 
-        double offsetDist = (double)inset;
         List<IntPoint> path = new List<IntPoint>();
         List<List<IntPoint>> solution = new List<List<IntPoint>>();
         for (int i = 0; i < vectorList.Count; i++)
@@ -2837,7 +2832,7 @@ public static class MelbeVexUtils
         //Jeez we really need to mess with these numbers.
         ClipperOffset offset = new ClipperOffset(2.0, 0.25);
         offset.AddPath(path, JoinType.jtRound, EndType.etClosedPolygon);
-        offset.Execute(ref solution, offsetDist);
+        offset.Execute(ref solution, inset);
         List<List<Vector3>> retVector3 = new List<List<Vector3>>(0);
         for (int i = 0; i < solution.Count; i++)
         {
@@ -2856,7 +2851,6 @@ public static class MelbeVexUtils
     public static List<List<Vector3>> PolygonOffset(List<MelbeVexVector3> vectorList, float inset)
     {
 
-        double offsetDist = (double)inset;
         List<IntPoint> path = new List<IntPoint>();
         List<List<IntPoint>> solution = new List<List<IntPoint>>();
 
@@ -2867,7 +2861,7 @@ public static class MelbeVexUtils
         //Jeez we really need to mess with these numbers.
         ClipperOffset offset = new ClipperOffset(2.0, 0.25);
         offset.AddPath(path, JoinType.jtRound, EndType.etClosedPolygon);
-        offset.Execute(ref solution, offsetDist);
+        offset.Execute(ref solution, inset);
         List<List<Vector3>> retVector3 = new List<List<Vector3>>(0);
         for (int i = 0; i < solution.Count; i++)
         {
