@@ -530,7 +530,7 @@ public static class MelbeVexUtils
         int step = origPoints.Count - 1;
         List<Vector3> tPoints = new List<Vector3>();
         List<Vector3> bezier = new List<Vector3>();
-        Vector3 newBezVer = new Vector3(0f, 0f, 0f);
+        Vector3 newBezVer = Vector3.zero;
         //Find the total distance of all points, if its very big we want to increase our segments
         float totalDist = FindTotalDistOfPoints(origPoints);
         // segments is a spacing in world units, not a count. The sample count is the control
@@ -567,7 +567,7 @@ public static class MelbeVexUtils
         int step = origPoints.Length - 1;
         List<Vector3> tPoints = new List<Vector3>();
         List<Vector3> bezier = new List<Vector3>();
-        Vector3 newBezVer = new Vector3(0f, 0f, 0f);
+        Vector3 newBezVer = Vector3.zero;
         //Find the total distance of all points, if its very big we want to increase our segments
         float totalDist = FindTotalDistOfPoints(origPoints);
         float pointsToCreate = Mathf.Max(1.0f, Mathf.Round(totalDist / segments));
@@ -600,7 +600,7 @@ public static class MelbeVexUtils
         int step = origPoints.Length - 1;
         List<Vector3> tPoints = new List<Vector3>();
         List<Vector3> bezier = new List<Vector3>();
-        Vector3 newBezVer = new Vector3(0f, 0f, 0f);
+        Vector3 newBezVer = Vector3.zero;
         //Find the total distance of all points, if its very big we want to increase our segments
         float totalDist = FindTotalDistOfPoints(origPoints);
         float pointsToCreate = Mathf.Max(1.0f, Mathf.Round(totalDist / segments));
@@ -942,7 +942,7 @@ public static class MelbeVexUtils
     /// <param name="vertices">Vertices.</param>
     public static Vector3 FindCentroid(Vector3[] vertices)
     {
-        Vector3 loc = new Vector3(0.0f, 0.0f, 0.0f);
+        Vector3 loc = Vector3.zero;
         //Find area so we can divide our calc by this.
         float area = 0f;
         float xA = 0f, xB = 0f;
@@ -1000,7 +1000,7 @@ public static class MelbeVexUtils
 
     public static Vector3 FindCentroid(List<Vector3> vertices)
     {
-        Vector3 loc = new Vector3(0.0f, 0.0f, 0.0f);
+        Vector3 loc = Vector3.zero;
         //Find area so we can divide our calc by this.
         float area = 0f;
         float xA = 0f, xB = 0f;
@@ -1056,7 +1056,7 @@ public static class MelbeVexUtils
 
     public static Vector3 FindCentroid(List<Vector3> vertices, bool useAverageY)
     {
-        Vector3 loc = new Vector3(0.0f, 0.0f, 0.0f);
+        Vector3 loc = Vector3.zero;
         //Find area so we can divide our calc by this.
         float area = 0f;
         float xA = 0f, xB = 0f;
@@ -1122,7 +1122,7 @@ public static class MelbeVexUtils
 
     public static Vector3 FindCentroid(List<MelbeVexNode> vertices)
     {
-        Vector3 loc = new Vector3(0.0f, 0.0f, 0.0f);
+        Vector3 loc = Vector3.zero;
         //Find area so we can divide our calc by this.
         float area = 0f;
         float xA = 0f, xB = 0f;
@@ -1178,7 +1178,7 @@ public static class MelbeVexUtils
 
     public static Vector3 FindCentroid(List<MelbeVexNode> vertices, bool useAverageY)
     {
-        Vector3 loc = new Vector3(0.0f, 0.0f, 0.0f);
+        Vector3 loc = Vector3.zero;
         //Find area so we can divide our calc by this.
         float area = 0f;
         float xA = 0f, xB = 0f;
