@@ -250,13 +250,13 @@ public static class MelbeVexUtils
     }
 
     /// <summary>
-    /// Next index in a ring of LastPoint items, wrapping to 0. For example, (4, 5) gives 0 and (2,
+    /// Next index in a ring of pointCount items, wrapping to 0. For example, (4, 5) gives 0 and (2,
     /// 5) gives 3.
     /// </summary>
-    private static int FindNextInList(int startPoint, int LastPoint)
+    private static int FindNextInList(int startPoint, int pointCount)
     {
         int newNum = -1;
-        if (startPoint == LastPoint - 1)
+        if (startPoint == pointCount - 1)
         {
             newNum = 0;
         }
@@ -2548,14 +2548,14 @@ public static class MelbeVexUtils
             MelbeVexNode curNode = poly[i];
             List<MelbeVexNode> curEventList = new List<MelbeVexNode>(0);
 
-            Vector3 acurNode = curNode.position;
-            Vector3 acurNextNode = acurNode + (curNode.bisector * 1000.0f);
+            Vector3 curPos = curNode.position;
+            Vector3 curRayEnd = curPos + (curNode.bisector * 1000.0f);
 
             MelbeVexNode predNode = curNode.predNode;
-            Vector3 bprevNode = predNode.position;
-            Vector3 bprevNextNode = bprevNode + (predNode.bisector * 1000.0f);
+            Vector3 neighbourPos = predNode.position;
+            Vector3 neighbourRayEnd = neighbourPos + (predNode.bisector * 1000.0f);
 
-            if (LineIntersection(acurNode, acurNextNode, bprevNode, bprevNextNode, ref intersection))
+            if (LineIntersection(curPos, curRayEnd, neighbourPos, neighbourRayEnd, ref intersection))
             {
                 //Careful this is an edge event
                 MelbeVexNode event0 = ScriptableObject.CreateInstance<MelbeVexNode>().Init("E" + eventCount, intersection, eventCount);
@@ -2583,10 +2583,10 @@ public static class MelbeVexUtils
             }
 
             MelbeVexNode succNode = curNode.succNode;
-            bprevNode = succNode.position;
-            bprevNextNode = bprevNode + (succNode.bisector * 1000.0f);
+            neighbourPos = succNode.position;
+            neighbourRayEnd = neighbourPos + (succNode.bisector * 1000.0f);
 
-            if (LineIntersection(acurNode, acurNextNode, bprevNode, bprevNextNode, ref intersection))
+            if (LineIntersection(curPos, curRayEnd, neighbourPos, neighbourRayEnd, ref intersection))
             {
                 MelbeVexNode event1 = ScriptableObject.CreateInstance<MelbeVexNode>().Init("E" + eventCount, intersection, eventCount);
                 eventCount++;
@@ -2639,10 +2639,10 @@ public static class MelbeVexUtils
                     //Should be flipped so we don't hit our neighboring edges.
                     Vector3 edgeOpposite = nodeA.position - (nodeA.edgeDir * 1000.0f);
                     Vector3 edgeOppositeNext = nodeB.position + (nodeA.edgeDir * 1000.0f);
-                    if (LineIntersection(acurNode, acurNextNode, edgeOpposite, edgeOppositeNext, ref intersection))
+                    if (LineIntersection(curPos, curRayEnd, edgeOpposite, edgeOppositeNext, ref intersection))
                     {
                         Vector3 reflexPointE = intersection;
-                        Vector3 adjacent = acurNode + curNode.predNode.edgeDir * 1000.0f;
+                        Vector3 adjacent = curPos + curNode.predNode.edgeDir * 1000.0f;
                         Vector3 testReflexBi;
                         // The split point is where the reflex bisector meets the bisector of the
                         // angle between the opposite edge and one of the reflex vertex's own
@@ -2653,7 +2653,7 @@ public static class MelbeVexUtils
                         }
                         else
                         {
-                            adjacent = acurNode + -curNode.edgeDir * 1000.0f;
+                            adjacent = curPos + -curNode.edgeDir * 1000.0f;
                             if (LineIntersection(edgeOpposite, edgeOppositeNext, curNode.position, adjacent, ref intersection))
                             {
                                 testReflexBi = AngleBisector(reflexPointE, intersection, curNode.position);
@@ -2672,7 +2672,7 @@ public static class MelbeVexUtils
                         // the reflex ray hit.
                         reflexPointE = intersection;
                         adjacent = reflexPointE + testReflexBi * 1000;
-                        if (LineIntersection(acurNode, acurNextNode, reflexPointE, adjacent, ref intersection))
+                        if (LineIntersection(curPos, curRayEnd, reflexPointE, adjacent, ref intersection))
                         {
                             //Check to see if this lies inside the opposite edge's nodes
                             Vector3 toInt = intersection - nodeA.position;
@@ -2729,7 +2729,7 @@ public static class MelbeVexUtils
                 {
                     // The nearest event is measured from the node's own position, while the final
                     // ordering uses distToP.
-                    float curDist = Vector3.Distance(curEventList[j].position, acurNode);
+                    float curDist = Vector3.Distance(curEventList[j].position, curPos);
                     if (curDist < curBestDistTest)
                     {
                         curBestDistTest = curDist;
